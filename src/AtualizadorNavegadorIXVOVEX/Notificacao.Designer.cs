@@ -142,7 +142,6 @@ namespace AtualizadorNavegadorIXVOVEX
             this.ShowInTaskbar = false;
             this.Text = "Notificacao";
             this.TopMost = true;
-            this.WindowState = System.Windows.Forms.FormWindowState.Minimized;
             this.Load += new System.EventHandler(this.Notificacao_Load);
             this.MouseEnter += new System.EventHandler(this.Notificacao_MouseEnter);
             this.ResumeLayout(false);
