@@ -12,15 +12,21 @@ public class AtualizadorTestes
         Util.estaExecutando = true;
     }
 
+    // Instala, libera a próxima verificação e fecha, com ou sem erro.
+    private static void instalar()
+    {
+        Atualizador fm = new Atualizador();
+        fm.Show();
+        Assert.False(Util.estaExecutando);
+        Assert.True(fm.IsDisposed);
+    }
+
     [Fact]
     public void InstalaOPacoteNaPastaDoPrograma()
     {
         Pacote.criar(Path.Combine(Util.diretorioTemporario, "pacote.zip"), "2.0.0");
-        Atualizador fm = new Atualizador();
-        fm.Show();
+        instalar();
         Assert.Equal("2.0.0", File.ReadAllText(Pacote.VERSION));
-        Assert.False(Util.estaExecutando);
-        Assert.True(fm.IsDisposed);
     }
 
     [Fact]
@@ -28,10 +34,7 @@ public class AtualizadorTestes
     {
         Directory.CreateDirectory(Util.diretorioTemporario);
         File.WriteAllText(Path.Combine(Util.diretorioTemporario, "pacote.zip"), "não é zip");
-        Atualizador fm = new Atualizador();
-        fm.Show();
+        instalar();
         Assert.Equal("1.0.0", File.ReadAllText(Pacote.VERSION));
-        Assert.False(Util.estaExecutando);
-        Assert.True(fm.IsDisposed);
     }
 }
