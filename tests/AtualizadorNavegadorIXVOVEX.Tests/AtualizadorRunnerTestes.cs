@@ -140,6 +140,15 @@ public class AtualizadorRunnerTestes : IClassFixture<ServidorDeTeste>
     }
 
     [Fact]
+    public void ArquivoJaBaixadoEValidoEUsadoSemNovoDownload()
+    {
+        Directory.CreateDirectory(Util.diretorioTemporario);
+        File.Copy(contexto.pacote, Path.Combine(Util.diretorioTemporario, "pacote-2.0.0.zip"));
+        Assert.DoesNotContain("Iniciando download", verificar());
+        Assert.Equal("2.0.0", File.ReadAllText(Pacote.VERSION));
+    }
+
+    [Fact]
     public void NomeQueSaiDaPastaTemporariaERecusado()
     {
         MethodInfo caminho = typeof(AtualizadorRunner).GetMethod("caminhoNoDiretorioTemporario", BindingFlags.NonPublic | BindingFlags.Static);
