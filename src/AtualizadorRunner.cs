@@ -62,7 +62,7 @@ class AtualizadorRunner : ApplicationContext
                 Util.determinaSeFirefoxEstaAberto();
                 if (Util.atualizacao.silenciosa)
                 {
-                    iniciarInterface();
+                    Application.Run(new Atualizador());
                 }
                 else
                 {
@@ -121,8 +121,10 @@ class AtualizadorRunner : ApplicationContext
                 }
                 System.IO.Directory.CreateDirectory(Util.diretorioTemporario);
                 Util.msgDebug(String.Format("Iniciando download ({0}): {1}", tentativasDeDownload, atualizacao.arquivo));
-                WebClient webClient = new WebClient();
-                webClient.DownloadFile(new Uri(Util.urlBase + string.Format("download/?pacote={0}&usuario={1}", atualizacao.arquivo, Util.userSID)), caminhoPacote);
+                using (WebClient webClient = new WebClient())
+                {
+                    webClient.DownloadFile(new Uri(Util.urlBase + string.Format("download/?pacote={0}&usuario={1}", atualizacao.arquivo, Util.userSID)), caminhoPacote);
+                }
                 downloadConcluido();
             }
         }
