@@ -164,6 +164,6 @@ namespace AtualizadorNavegadorIXVOVEX
         private System.Windows.Forms.NotifyIcon notifyIcon1;
         
         private System.Windows.Forms.Timer timerNotificar;
-        System.Windows.Forms.Timer t1 = new System.Windows.Forms.Timer();
+        System.Windows.Forms.Timer timerFadeIn = new System.Windows.Forms.Timer();
     }
 }

@@ -20,9 +20,9 @@ namespace AtualizadorNavegadorIXVOVEX
             System.Media.SoundPlayer p = new System.Media.SoundPlayer(Properties.Resources.Notification);
             p.Play();
             this.Opacity = 0;
-            t1.Interval = 25;
-            t1.Tick += fadeIn;
-            t1.Start();
+            timerFadeIn.Interval = 25;
+            timerFadeIn.Tick += fadeIn;
+            timerFadeIn.Start();
         }
 
         private void Notificacao_Load(object sender, EventArgs e)
@@ -43,7 +43,7 @@ namespace AtualizadorNavegadorIXVOVEX
         {
             if (this.Opacity >= 1)
             {
-                t1.Stop();
+                timerFadeIn.Stop();
             }
             else
             {
