@@ -102,7 +102,6 @@ class AtualizadorRunner : ApplicationContext
         // Apagar diretorio caso já exista para não causar erro
         // Baixar as atualizações
         string caminhoPacote = caminhoNoDiretorioTemporario(atualizacao.arquivo);
-        caminhoNoDiretorioTemporario(Util.atualizacao.arquivo);
         try
         {
 
